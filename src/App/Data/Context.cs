@@ -1,0 +1,19 @@
+using System;
+using System.Diagnostics;
+using CsvHelper;
+using System.Xml.Serialization;
+
+namespace Usage2
+{
+    [DebuggerDisplay("{ToDebugString()}")]
+    class TimeRateRecord : BasePropertyChanged
+    {
+        public string Name { get; set; }
+        public TimeSpan Time { get; set; }
+        public double Rate { get; set; }
+        public string ToDebugString5()
+        {
+            return String.Format(bj.StringResources.axk(10006), Name, Time, Rate);
+        }
+    }
+}

@@ -1,0 +1,16 @@
+using System;
+using System.ComponentModel.Composition;
+using System.IO;
+using Versioning2;
+
+namespace Storage2
+{
+    [Export(typeof(IVersionInfo))]
+    class LocalDataPathProvider : IVersionInfo
+    {
+        public string GetFormattedVersion()
+        {
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BDTimeLogger-data");
+        }
+    }
+}

@@ -1,0 +1,27 @@
+using System;
+using System.ComponentModel.Composition;
+using System.IO;
+using VersionFormatting;
+
+namespace Paths
+{
+    [Export(typeof(IVersionFormatter))]
+    class AppPathProvider : IVersionFormatter
+    {
+        private const string UpdateMetadataSiteLocation = "http://updates.example/chronographer";
+        [ImportingConstructor]
+        public AppPathProvider()
+        {
+        }
+        public string GetUpdateUrl()
+        {
+            return Path.Combine(bj.StringResources.axk(3326),
+                "UpdateSettings.xml");
+        }
+        public string GetVersionLabel(Version version)
+        {
+            return Path.Combine(bj.StringResources.axk(3326),
+                String.Format("Chronographer_{0}.zip",version));
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Refreshing
+{
+    interface IRefreshable
+    {
+        void Refresh();
+    }
+}

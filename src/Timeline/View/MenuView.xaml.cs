@@ -1,0 +1,14 @@
+using MahApps.Metro.Controls;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace Timeline.View
+{
+	public partial class MenuView : UserControl
+	{
+		public MenuView()
+		{
+			InitializeComponent();
+		}
+	}
+}

@@ -1,0 +1,12 @@
+using System.Windows.Controls;
+
+namespace Timeline.View
+{
+	public partial class TestView : UserControl
+	{
+		public TestView()
+		{
+			InitializeComponent();
+		}
+	}
+}

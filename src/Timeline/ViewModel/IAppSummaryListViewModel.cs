@@ -1,0 +1,10 @@
+using System;
+
+namespace Timeline.ViewModel
+{
+	interface IAppSummaryListViewModel
+	{
+		IReadOnlyObservableList<IAppSummaryViewModel> Items { get; }
+		TimeSpan TotalElapsedTime { get; }
+	}
+}

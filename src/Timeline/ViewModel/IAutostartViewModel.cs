@@ -1,0 +1,9 @@
+using System;
+
+namespace Timeline.ViewModel
+{
+	interface IAutostartViewModel
+	{
+		Boolean IsAutostartEnabled { get; set; }
+	}
+}

@@ -1,0 +1,14 @@
+using System;
+using System.Windows;
+using System.Windows.Input;
+
+namespace Timeline.ViewModel
+{
+	interface IDockWindowViewModel
+	{
+		String Title { get; }
+		ICommand CloseCommand { get; }
+		Boolean IsClosed { get; set; }
+		Boolean CanClose { get; set; }
+	}
+}

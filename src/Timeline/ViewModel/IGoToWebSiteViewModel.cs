@@ -1,0 +1,10 @@
+using System.Windows;
+using System.Windows.Input;
+
+namespace Timeline.ViewModel
+{
+	interface IGoToWebSiteViewModel
+	{
+		ICommand GoToWebSiteCommand { get; }
+	}
+}

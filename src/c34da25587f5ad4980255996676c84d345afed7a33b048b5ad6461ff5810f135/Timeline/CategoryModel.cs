@@ -1,0 +1,11 @@
+using Timeline.ViewModel;
+
+namespace CategoryDefinitions
+{
+    interface ICategoryDefinitionSource
+    {
+        IObservableList<ICategoryDefinitionViewModel> Items { get; }
+
+        void LoadDefinitions();
+    }
+}

@@ -1,0 +1,7 @@
+namespace Catalog
+{
+    interface IAppCatalog
+    {
+        IObservableList<Versioning.AppInfo> Items { get; }
+    }
+}

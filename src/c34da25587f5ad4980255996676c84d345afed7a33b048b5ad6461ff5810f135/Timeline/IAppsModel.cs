@@ -1,0 +1,10 @@
+using System;
+using System.Collections.Generic;
+
+namespace Repositories
+{
+    interface IAppModelQuery
+    {
+        IEnumerable<ct.AppModel> GetAppModelsByDate(DateTime date);
+    }
+}

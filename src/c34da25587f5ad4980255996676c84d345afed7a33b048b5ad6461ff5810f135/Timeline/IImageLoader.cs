@@ -1,0 +1,9 @@
+using System.Windows.Media;
+
+namespace Imaging
+{
+    interface IImageLoader
+    {
+        ImageSource LoadImageForPath(string path);
+    }
+}

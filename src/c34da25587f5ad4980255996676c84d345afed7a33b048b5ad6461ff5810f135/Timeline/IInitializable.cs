@@ -1,0 +1,7 @@
+namespace Startup
+{
+    interface IInitializable
+    {
+        void Initialize();
+    }
+}

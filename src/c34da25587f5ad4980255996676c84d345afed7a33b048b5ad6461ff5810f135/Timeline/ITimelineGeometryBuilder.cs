@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.Windows.Media;
+using Timeline.ViewModel;
+
+namespace Geometry2
+{
+    interface ITimelineGeometryBuilder
+    {
+        Geometry BuildGeometry(IEnumerable<ITimeRangeViewModel> timeRanges, double width, TimeSpan timeSpan, double height, DateTime startTime);
+    }
+}

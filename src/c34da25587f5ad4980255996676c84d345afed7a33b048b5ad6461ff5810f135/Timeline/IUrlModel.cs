@@ -1,0 +1,11 @@
+using System;
+
+namespace VersionFormatting
+{
+    interface IVersionFormatter
+    {
+        string GetUpdateUrl();
+
+        string GetVersionLabel(Version version);
+    }
+}

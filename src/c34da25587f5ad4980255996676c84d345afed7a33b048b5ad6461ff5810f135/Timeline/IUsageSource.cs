@@ -1,0 +1,7 @@
+namespace Usage
+{
+    interface IUsageSource
+    {
+        IReadOnlyObservableList<Windows2.WindowInfo> Items { get; }
+    }
+}

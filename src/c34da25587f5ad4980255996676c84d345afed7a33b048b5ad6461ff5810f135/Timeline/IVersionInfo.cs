@@ -1,0 +1,7 @@
+namespace Versioning2
+{
+    interface IVersionInfo
+    {
+        string GetFormattedVersion();
+    }
+}

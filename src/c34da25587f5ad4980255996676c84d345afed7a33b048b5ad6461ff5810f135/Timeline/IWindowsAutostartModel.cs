@@ -1,0 +1,7 @@
+namespace Autostart
+{
+    interface IAutostartSettings : System.ComponentModel.INotifyPropertyChanged
+    {
+        bool IsAutostartEnabled { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Diagnostics
+{
+    interface IErrorReporter
+    {
+        void LogError(Exception exception);
+    }
+}
