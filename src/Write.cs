@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using Xceed.Wpf.AvalonDock.Layout.Serialization;
 using System.Windows.Media;
 using System.IO;
 using System.Timers;
@@ -14,11 +13,9 @@ using System.ComponentModel.Composition;
 using System.Collections.Generic;
 using System.ComponentModel.Composition.Hosting;
 using System.Linq;
-using MahApps.Metro.Controls.Dialogs;
 using System.Runtime.InteropServices;
 using System.Windows.Controls;
 using Microsoft.Win32;
-using MahApps.Metro.Controls;
 using Timeline.ViewModel;
 
 namespace Timeline.Presentation
@@ -202,6 +199,20 @@ namespace Timeline.Docking
         {
             get { return allDocuments; }
             private set { allDocuments = value; }
+        }
+
+        [ImportingConstructor]
+        public DockManagerService([Import] ICsvExportViewModel csvExportViewModel, [Import] ICategoryDefinitionListViewModel categoryDefinitionListViewModel)
+        {
+            anchorables = new ObservableList<object>();
+            documents = new ObservableList<IDockWindowViewModel>();
+            AllDocuments = new IDockWindowViewModel[] { csvExportViewModel, categoryDefinitionListViewModel };
+            foreach (var document in AllDocuments)
+            {
+                var dockWindow = document;
+                if (!dockWindow.IsClosed) documents.Add(dockWindow);
+                dockWindow.PropertyChanged += (o, e) => { if (e.PropertyName == "IsClosed") { if (dockWindow.IsClosed) documents.Remove(dockWindow); else documents.Add(dockWindow); } };
+            }
         }
     }
 }

@@ -8,7 +8,7 @@ namespace Paths
     [Export(typeof(IVersionFormatter))]
     class AppPathProvider : IVersionFormatter
     {
-        private const string UpdateMetadataSiteLocation = "http://updates.example/chronographer";
+        internal const string UpdateMetadataSiteLocation = "http://updates.example/chronographer";
         [ImportingConstructor]
         public AppPathProvider()
         {

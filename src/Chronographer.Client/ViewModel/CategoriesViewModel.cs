@@ -4,7 +4,7 @@ using Category;
 
 namespace CategoryList
 {
-    class CategoryListViewModel : DockWindow, ICategoryListViewModel
+    class CategoryListViewModel : DockWindow, CategoryLists.ICategoryListViewModel2
     {
         private IReadOnlyObservableList<ICategoryViewModel> items;
 

@@ -1,8 +1,11 @@
+using System.ComponentModel.Composition;
 using Timeline.ViewModel;
 using DockWindows;
+using CategoryDefinitions;
 
 namespace CategoryDefinition
 {
+    [Export(typeof(ICategoryDefinitionListViewModel))]
     class CategoryDefinitionListViewModel : DockWindow, ICategoryDefinitionListViewModel
     {
         private IObservableList<ICategoryDefinitionViewModel> items;
@@ -16,6 +19,14 @@ namespace CategoryDefinition
             {
                 items = value;
             }
+        }
+
+        [ImportingConstructor]
+        public CategoryDefinitionListViewModel([Import] ICategoryDefinitionSource categoryDefinitionSource)
+        {
+            Title = "Category Definitions";
+            IsClosed = true;
+            Items = categoryDefinitionSource.Items;
         }
     }
 }

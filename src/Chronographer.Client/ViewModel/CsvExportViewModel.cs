@@ -178,7 +178,7 @@ namespace CsvExport
 
         private CsvConfiguration CreateSettings()
         {
-            return new CsvConfiguration()
+            return new CsvConfiguration(System.Globalization.CultureInfo.CurrentCulture)
             {
                 Delimiter = ";"
             };

@@ -1,8 +1,10 @@
 using System.Collections.Generic;
+using System.ComponentModel.Composition;
 using Timeline.ViewModel;
 
 namespace Menu
 {
+    [Export(typeof(IMenuViewModel))]
     class MenuViewModel : IMenuViewModel
     {
         private IEnumerable<IMenuItemViewModel> items;
@@ -17,6 +19,12 @@ namespace Menu
             {
                 items = value;
             }
+        }
+
+        [ImportingConstructor]
+        public MenuViewModel([Import] Menus2.IMenuProvider menuProvider)
+        {
+            Items = menuProvider.Items;
         }
     }
 }

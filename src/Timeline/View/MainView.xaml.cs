@@ -1,4 +1,3 @@
-using MahApps.Metro.Controls;
 using System.Windows.Controls;
 using System.Windows.Controls.Primitives;
 using System.Windows.Input;

@@ -4,7 +4,7 @@ using System.Windows.Input;
 
 namespace Timeline.ViewModel
 {
-	interface IDockWindowViewModel
+	interface IDockWindowViewModel : System.ComponentModel.INotifyPropertyChanged
 	{
 		String Title { get; }
 		ICommand CloseCommand { get; }

@@ -7,6 +7,6 @@ namespace Geometry2
 {
     interface ITimelineGeometryBuilder
     {
-        Geometry BuildGeometry(IEnumerable<ITimeRangeViewModel> timeRanges, double width, TimeSpan timeSpan, double height, DateTime startTime);
+        System.Windows.Media.Geometry Convert(IEnumerable<ITimeRangeViewModel> timeRanges, double width, TimeSpan timeSpan, double height, DateTime startTime);
     }
 }

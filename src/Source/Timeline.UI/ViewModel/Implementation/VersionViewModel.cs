@@ -11,7 +11,7 @@ namespace Timeline.ViewModel
         private ICommand inGetUpdateCommand;
         private bool inIsUpdateAvailable;
         private ICommand inCheckUpdateCommand;
-        private readonly Updates.IUpdateService Update;
+        private readonly global::Updates.IUpdateService Update;
 
         public string Version
         {
@@ -53,7 +53,7 @@ namespace Timeline.ViewModel
         }
 
         [ImportingConstructor]
-        public VersionViewModel([Import] Updates.IUpdateService updateService)
+        public VersionViewModel([Import] global::Updates.IUpdateService updateService)
         {
             Update = updateService;
             Version = updateService.CurrentVersion.ToString();

@@ -1,0 +1,8 @@
+using System;
+
+namespace v
+{
+    class TimeRangeAddedArgs : EventArgs
+    {
+    }
+}

@@ -1,0 +1,8 @@
+using System;
+
+namespace Shared
+{
+    class ViewModelBase : BasePropertyChanged
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace System
+{
+    class EventArgs<T> : EventArgs
+    {
+    }
+}

@@ -1,0 +1,12 @@
+using System.Windows;
+
+namespace Timeline
+{
+    public partial class SettingsWindow : Window
+    {
+        public SettingsWindow()
+        {
+            InitializeComponent();
+        }
+    }
+}

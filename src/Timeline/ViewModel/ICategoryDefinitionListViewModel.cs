@@ -1,0 +1,7 @@
+namespace Timeline.ViewModel
+{
+	interface ICategoryDefinitionListViewModel : IDockWindowViewModel
+	{
+		IObservableList<ICategoryDefinitionViewModel> Items { get; }
+	}
+}

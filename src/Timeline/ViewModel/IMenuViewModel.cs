@@ -1,0 +1,7 @@
+namespace Timeline.ViewModel
+{
+	interface IMenuViewModel
+	{
+		IEnumerable<IMenuItemViewModel> Items { get; }
+	}
+}

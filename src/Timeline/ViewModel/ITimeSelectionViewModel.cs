@@ -1,0 +1,6 @@
+namespace Timeline.ViewModel
+{
+	interface ITimeSelectionViewModel
+	{
+	}
+}

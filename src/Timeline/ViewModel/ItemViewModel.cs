@@ -1,0 +1,9 @@
+using System;
+
+namespace Timeline.ViewModel
+{
+	abstract class ItemViewModel : BasePropertyChanged
+	{
+		public abstract IReadOnlyObservableList<ITimeRangeViewModel> TimeRanges { get; protected set; }
+	}
+}
