@@ -209,9 +209,8 @@ namespace Timeline.Docking
             AllDocuments = new IDockWindowViewModel[] { csvExportViewModel, categoryDefinitionListViewModel };
             foreach (var document in AllDocuments)
             {
-                var dockWindow = document;
-                if (!dockWindow.IsClosed) documents.Add(dockWindow);
-                dockWindow.PropertyChanged += (o, e) => { if (e.PropertyName == "IsClosed") { if (dockWindow.IsClosed) documents.Remove(dockWindow); else documents.Add(dockWindow); } };
+                if (!document.IsClosed) documents.Add(document);
+                document.PropertyChanged += (o, e) => { if (e.PropertyName == "IsClosed") { if (document.IsClosed) documents.Remove(document); else documents.Add(document); } };
             }
         }
     }
