@@ -10,6 +10,9 @@ namespace Chronographer.Tests
         static async Task<(bool Available, bool Shown)> CheckWithSiteVersion(string version)
         {
             var folder = Program.NewFolder();
+            // The start's own check is turned off, as a user would in Settings, so only the test's call checks.
+            var dataFolder = Directory.CreateDirectory(Path.Combine(folder, "BDTimeLogger-data")).FullName;
+            File.WriteAllText(Path.Combine(dataFolder, "Settings.xml"), "<Settings><Topmost>false</Topmost><CheckForUpdates>false</CheckForUpdates><ExportFolder>/exports</ExportFolder></Settings>");
             if (version != null)
                 File.WriteAllText(Path.Combine(folder, "UpdateSettings.xml"), $"<UpdateSettings><Version>{version}</Version></UpdateSettings>");
             using (var program = Program.Start(folder))
