@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.IO;
 using Persistence;
 using Timeline.ViewModel;
@@ -10,10 +11,9 @@ namespace Chronographer.Tests
     {
         static readonly DateTime Today = DateTime.Today;
 
-        static string FileName(params DateTime[] days)
+        static string FileName(string name)
         {
-            var names = Array.ConvertAll(days, day => day.ToShortDateString().Replace(".", "_"));
-            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), "Chronographer_" + string.Join("_", names) + ".csv");
+            return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.Personal), name);
         }
 
         [Fact]
@@ -51,24 +51,33 @@ namespace Chronographer.Tests
         [Fact]
         public void FromAndToSetTheDaysFileDescriptionAndButton()
         {
-            using (var program = Program.Start(Program.NewFolder()))
+            var culture = CultureInfo.CurrentCulture;
+            CultureInfo.CurrentCulture = new CultureInfo("en-US");
+            try
             {
-                var export = (CsvExport.CsvExportViewModel)program.Get<ICsvExportViewModel>();
-                var day = new DateTime(2026, 3, 4);
-                export.From = day;
-                export.To = day.AddDays(2);
+                using (var program = Program.Start(Program.NewFolder()))
+                {
+                    var export = (CsvExport.CsvExportViewModel)program.Get<ICsvExportViewModel>();
+                    var day = new DateTime(2026, 3, 4);
+                    export.From = day;
+                    export.To = day.AddDays(2);
 
-                Assert.Equal(3, export.DurationInDays);
-                Assert.Equal(FileName(day, day.AddDays(2)), export.FilePath);
-                Assert.Equal("3 days selected", export.Description);
-                Assert.Equal("Export 3 days selected", export.ButtonText);
+                    Assert.Equal(3, export.DurationInDays);
+                    Assert.Equal(FileName("Chronographer_3_4_2026_3_6_2026.csv"), export.FilePath);
+                    Assert.Equal("3 days selected", export.Description);
+                    Assert.Equal("Export 3 days selected", export.ButtonText);
 
-                export.To = day.AddDays(-1);
+                    export.To = day.AddDays(-1);
 
-                Assert.Equal(day, export.To);
-                Assert.Equal(1, export.DurationInDays);
-                Assert.Equal(FileName(day), export.FilePath);
-                Assert.Equal("Export 1 day selected", export.ButtonText);
+                    Assert.Equal(day, export.To);
+                    Assert.Equal(1, export.DurationInDays);
+                    Assert.Equal(FileName("Chronographer_3_4_2026.csv"), export.FilePath);
+                    Assert.Equal("Export 1 day selected", export.ButtonText);
+                }
+            }
+            finally
+            {
+                CultureInfo.CurrentCulture = culture;
             }
         }
 

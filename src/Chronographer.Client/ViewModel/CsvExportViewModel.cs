@@ -243,7 +243,7 @@ namespace CsvExport
         {
             string text;
 
-            var format = new Func<DateTime, string>(dt => dt.ToShortDateString().Replace(".", "_"));
+            var format = new Func<DateTime, string>(dt => string.Join("_", dt.ToShortDateString().Replace(".", "_").Split(Path.GetInvalidFileNameChars())));
 
             if (from.Value == to.Value)
             {
