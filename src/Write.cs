@@ -97,7 +97,7 @@ namespace Timeline.Loading
             return time.Ticks / (double)total.Ticks * 100;
         }
 
-        public IEnumerable<ct.AppModel> GetAppModelsByDate(DateTime date)
+        public IEnumerable<Apps.AppModel> GetAppModelsByDate(DateTime date)
         {
             var appModels = database.GetAppModelsByDate(date);
             var totalTime = new TimeSpan();
@@ -408,8 +408,8 @@ namespace Timeline.Summaries
     class ApplicationSummaryService : System.BasePropertyChanged, Monitoring.IActivityMonitor
     {
         TimeSpan totalElapsedTime;
-        IReadOnlyObservableList<av.ApplicationSummary> items;
-        readonly ObservableList<av.ApplicationSummary> summaries;
+        IReadOnlyObservableList<AppSummaries.ApplicationSummary> items;
+        readonly ObservableList<AppSummaries.ApplicationSummary> summaries;
         readonly Persistence.IDatabase database;
         readonly Imaging.IImageLoader imageLoader;
 
@@ -420,7 +420,7 @@ namespace Timeline.Summaries
         }
 
         [Export]
-        public IReadOnlyObservableList<av.ApplicationSummary> Items
+        public IReadOnlyObservableList<AppSummaries.ApplicationSummary> Items
         {
             get { return items; }
             private set { items = value; }
@@ -431,7 +431,7 @@ namespace Timeline.Summaries
         {
             database = databaseService;
             imageLoader = iconService;
-            summaries = new ObservableList<av.ApplicationSummary>();
+            summaries = new ObservableList<AppSummaries.ApplicationSummary>();
             Items = summaries.AsReadOnly();
         }
 
@@ -479,7 +479,7 @@ namespace Timeline.Collections
         [ImportingConstructor]
         public ApplicationSummaryCollection([Import] Monitoring.IActivityMonitor service)
         {
-            Items = new ShadowCollection<av.ApplicationSummary, Timeline.ViewModel.IAppSummaryViewModel>(service.Items, summary => new AppSummaries.AppSummary(summary));
+            Items = new ShadowCollection<AppSummaries.ApplicationSummary, Timeline.ViewModel.IAppSummaryViewModel>(service.Items, summary => new AppSummaries.AppSummary(summary));
             service.PropertyChanged += (o, e) => { if (e.PropertyName == "TotalElapsedTime") { Post(() => TotalElapsedTime = service.TotalElapsedTime); } };
         }
     }

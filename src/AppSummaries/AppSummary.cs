@@ -4,7 +4,6 @@ using System.Linq;
 
 using System.Collections.ObjectModel;
 using System.Windows.Media;
-using av;
 using Timeline.ViewModel;
 using WindowSummary;
 

@@ -10,7 +10,7 @@ namespace Charts
     class ScaledRangeGeometry
         : Geometry2.ITimelineGeometryBuilder
     {
-        private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = bj.StringResources.axk(10400) };
+        private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = Timeline.StringResources.GetString(10400) };
         private double thickness = 10d;
 
         internal TimeSpan ClampToDuration(DateTime itemStart, TimeSpan totalDuration, DateTime relativeTo)

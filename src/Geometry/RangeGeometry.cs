@@ -10,7 +10,7 @@ namespace Geometry
     class RangeGeometry
         : Geometry2.ITimelineGeometryBuilder
     {
-        private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = bj.StringResources.axk(10400) };
+        private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = Timeline.StringResources.GetString(10400) };
 
         internal double GetScaledLength(DateTime itemStart, TimeSpan totalDuration, double length, DateTime relativeTo)
         {
@@ -54,7 +54,7 @@ namespace Geometry
                 double start = GetScaledLength(item.Start, totalDuration, length, relativeTo);
                 double end = GetScaledLength(item.Start + item.Duration, totalDuration, length, relativeTo);
 
-                rv.AppendFormat(bj.StringResources.axk(10406), FormatNumber(start), FormatNumber(width), FormatNumber(end));
+                rv.AppendFormat(Timeline.StringResources.GetString(10406), FormatNumber(start), FormatNumber(width), FormatNumber(end));
             }
             return rv.ToString();
         }

@@ -6,7 +6,7 @@ namespace Monitoring
     {
         void Load();
 
-        IReadOnlyObservableList<av.ApplicationSummary> Items { get; }
+        IReadOnlyObservableList<AppSummaries.ApplicationSummary> Items { get; }
 
         TimeSpan TotalElapsedTime { get; }
     }

@@ -132,19 +132,19 @@ namespace Persistence
                 command.ExecuteNonQuery();
         }
 
-        public IEnumerable<av.ApplicationSummary> GetApplicationSummaries()
+        public IEnumerable<AppSummaries.ApplicationSummary> GetApplicationSummaries()
         {
-            var summaries = new Dictionary<long, av.ApplicationSummary>();
+            var summaries = new Dictionary<long, AppSummaries.ApplicationSummary>();
             var sql = "SELECT a.Id, a.Name, a.ExePath, w.Id, w.Title, SUM(t.Duration)" + RangesWithNames + "GROUP BY a.Id, w.Id ORDER BY a.Id, w.Id";
             using (var command = CreateCommand(sql))
             using (var reader = command.ExecuteReader())
             {
                 while (reader.Read())
                 {
-                    av.ApplicationSummary summary;
+                    AppSummaries.ApplicationSummary summary;
                     if (!summaries.TryGetValue(reader.GetInt64(0), out summary))
                     {
-                        summary = new av.ApplicationSummary { Name = reader.GetString(1), FilePath = GetString(reader, 2) };
+                        summary = new AppSummaries.ApplicationSummary { Name = reader.GetString(1), FilePath = GetString(reader, 2) };
                         summaries.Add(reader.GetInt64(0), summary);
                     }
                     var time = TimeSpan.FromTicks(reader.GetInt64(5));
@@ -156,9 +156,9 @@ namespace Persistence
             return summaries.Values;
         }
 
-        public IEnumerable<ct.AppModel> GetAppModelsByDate(DateTime dateTime)
+        public IEnumerable<Apps.AppModel> GetAppModelsByDate(DateTime dateTime)
         {
-            var apps = new Dictionary<long, ct.AppModel>();
+            var apps = new Dictionary<long, Apps.AppModel>();
             var windows = new Dictionary<long, WindowInfo>();
             var sql = "SELECT a.Id, a.Name, a.ExePath, w.Id, w.Title, t.Id, t.Start, t.Duration" + RangesWithNames +
                 "WHERE t.Start >= @p0 AND t.Start < @p1 ORDER BY t.Start";
@@ -167,10 +167,10 @@ namespace Persistence
             {
                 while (reader.Read())
                 {
-                    ct.AppModel app;
+                    Apps.AppModel app;
                     if (!apps.TryGetValue(reader.GetInt64(0), out app))
                     {
-                        app = new ct.AppModel { Id = reader.GetInt64(0), Name = reader.GetString(1), FilePath = GetString(reader, 2) };
+                        app = new Apps.AppModel { Id = reader.GetInt64(0), Name = reader.GetString(1), FilePath = GetString(reader, 2) };
                         apps.Add(reader.GetInt64(0), app);
                     }
                     var span = CreateSpan(reader);
@@ -191,7 +191,7 @@ namespace Persistence
                     }
                 }
             }
-            return new List<ct.AppModel>(apps.Values);
+            return new List<Apps.AppModel>(apps.Values);
         }
 
         private static SessionSpan CreateSpan(SQLiteDataReader reader)

@@ -23,13 +23,13 @@ namespace Persistence
 
         void UpdateTimeRange(long id, TimeSpan timeSpan);
 
-        IEnumerable<av.ApplicationSummary> GetApplicationSummaries();
+        IEnumerable<AppSummaries.ApplicationSummary> GetApplicationSummaries();
 
         void DeleteDatabase();
 
         void Execute(Action action);
 
-        IEnumerable<ct.AppModel> GetAppModelsByDate(DateTime dateTime);
+        IEnumerable<Apps.AppModel> GetAppModelsByDate(DateTime dateTime);
 
         IEnumerable<Tracking.ActiveWindowRecord> GetSummaryModelsByDate(DateTime dateTime, int intervalInMinutes);
 

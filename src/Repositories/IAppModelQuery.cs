@@ -5,6 +5,6 @@ namespace Repositories
 {
     interface IAppModelQuery
     {
-        IEnumerable<ct.AppModel> GetAppModelsByDate(DateTime date);
+        IEnumerable<Apps.AppModel> GetAppModelsByDate(DateTime date);
     }
 }

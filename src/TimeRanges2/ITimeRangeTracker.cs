@@ -6,7 +6,7 @@ namespace TimeRanges2
     {
         bool IsEnabled { get; set; }
 
-        event EventHandler<v.TimeRangeAddedArgs> TimeRangeAdded;
+        event EventHandler<TimeRanges.TimeRangeAddedArgs> TimeRangeAdded;
 
         event EventHandler<EventArgs<Sessions.SessionSpan>> TimeRangeUpdated;
     }

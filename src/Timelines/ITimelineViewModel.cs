@@ -4,8 +4,8 @@ namespace Timelines
 {
     interface ITimelineViewModel : System.ComponentModel.INotifyPropertyChanged
     {
-        IObservableList<ct.AppModel> Items { get; }
-        ct.AppModel ForegroundAppModel { get; set; }
+        IObservableList<Apps.AppModel> Items { get; }
+        Apps.AppModel ForegroundAppModel { get; set; }
         TimeSpan TotalElapsedTime { get; set; }
         DateTime StartTime { get; set; }
         DateTime Now { get; set; }

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel.Composition;
-using ct;
+using Apps;
 
 namespace Timelines
 {

@@ -24,11 +24,11 @@ namespace Sessions
             get { return m_Parent; }
             private set { m_Parent = value; }
         }
-        public ct.AppModel GetParentGroup()
+        public Apps.AppModel GetParentGroup()
         {
-            return Parent as ct.AppModel;
+            return Parent as Apps.AppModel;
         }
-        public void SetParentGroup(ct.AppModel value)
+        public void SetParentGroup(Apps.AppModel value)
         {
             if( Parent != (object)value )
             {

@@ -13,7 +13,7 @@ namespace Usage2
         public double Rate { get; set; }
         public string ToDebugString5()
         {
-            return String.Format(bj.StringResources.axk(10006), Name, Time, Rate);
+            return String.Format(Timeline.StringResources.GetString(10006), Name, Time, Rate);
         }
     }
 }

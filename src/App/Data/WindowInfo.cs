@@ -5,7 +5,7 @@ using System.Diagnostics;
 namespace Windows2
 {
     [DebuggerDisplay("{ToDebugString()}")]
-    class WindowInfo : ai.ActivityRecordBase
+    class WindowInfo : Activities.ActivityRecordBase
     {
         private IntPtr mHWnd;
         public IntPtr HWnd
@@ -20,7 +20,7 @@ namespace Windows2
                 }
             }
         }
-        public ct.AppModel Parent { get; set; }
+        public Apps.AppModel Parent { get; set; }
         public long? Id { get; set; }
         public string ToDebugString4()
         {

@@ -15,12 +15,12 @@ namespace Paths
         }
         public string GetUpdateUrl()
         {
-            return Path.Combine(bj.StringResources.axk(3326),
+            return Path.Combine(Timeline.StringResources.GetString(3326),
                 "UpdateSettings.xml");
         }
         public string GetVersionLabel(Version version)
         {
-            return Path.Combine(bj.StringResources.axk(3326),
+            return Path.Combine(Timeline.StringResources.GetString(3326),
                 String.Format("Chronographer_{0}.zip",version));
         }
     }

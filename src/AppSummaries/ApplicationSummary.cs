@@ -1,7 +1,7 @@
 using System.Windows.Media;
 using Usage2;
 
-namespace av
+namespace AppSummaries
 {
     class ApplicationSummary : TimeRateRecord
     {

@@ -1,6 +1,6 @@
 using System;
 
-namespace v
+namespace TimeRanges
 {
     class TimeRangeAddedArgs : EventArgs
     {

@@ -1,13 +1,13 @@
 using System;
 
-namespace bj
+namespace Timeline
 {
     /// <summary>
     /// The program's string table.
     /// </summary>
     static class StringResources
     {
-        public static string axk(int id)
+        public static string GetString(int id)
         {
             switch (id)
             {

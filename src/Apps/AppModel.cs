@@ -1,9 +1,9 @@
 using System.Windows.Media;
 using Windows2;
 
-namespace ct
+namespace Apps
 {
-    class AppModel : ai.ActivityRecordBase
+    class AppModel : Activities.ActivityRecordBase
     {
         private ImageSource mIcon;
         public long? Id { get; set; }

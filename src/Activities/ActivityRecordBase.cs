@@ -1,7 +1,7 @@
 using System;
 using Sessions;
 
-namespace ai
+namespace Activities
 {
     /// <summary>
     /// An application's or window's use: name, time, rate and its time ranges.
