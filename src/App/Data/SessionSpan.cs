@@ -59,7 +59,7 @@ namespace Sessions
         {
             this.mStart = start;
         }
-        public string ToDebugString3()
+        public string ToDebugString()
         {
             return String.Format("{0:u} {1:hh\\:mm\\:ss}", Start, Duration);
         }

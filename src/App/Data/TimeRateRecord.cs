@@ -11,7 +11,7 @@ namespace Usage2
         public string Name { get; set; }
         public TimeSpan Time { get; set; }
         public double Rate { get; set; }
-        public string ToDebugString5()
+        public string ToDebugString()
         {
             return String.Format(Timeline.StringResources.GetString(10006), Name, Time, Rate);
         }

@@ -22,7 +22,7 @@ namespace Windows2
         }
         public Apps.AppModel Parent { get; set; }
         public long? Id { get; set; }
-        public string ToDebugString4()
+        public string ToDebugString()
         {
             return String.Format("{0} {1:hh\\:mm\\:ss} {2:P2} {3}", Name, Time, Rate, IsForeground);
         }

@@ -62,9 +62,9 @@ namespace TimeRanges
             propertymap.UpdateProperties(model, this);
         }
 
-        public string ToDebugString2()
+        public string ToDebugString()
         {
-            return Model.ToDebugString3();
+            return Model.ToDebugString();
         }
     }
 }

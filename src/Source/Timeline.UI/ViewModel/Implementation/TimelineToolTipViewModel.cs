@@ -14,7 +14,7 @@ namespace ToolTips
         public DateTime Time { get; set; }
         public ImageSource Image { get; set; }
 
-        public string ToDebugString6()
+        public string ToDebugString()
         {
             return $"Time: {Time}, Image: {(Image == null ? "(null)" : Image.ToString())}";
         }
