@@ -255,8 +255,8 @@ namespace Timeline.Diagnostics
 }
 namespace Timeline.Menus 
 {
-    [PartCreationPolicy(CreationPolicy.Shared), Export(typeof(Menus2.IMenuProvider))]
-    class MenuItemsProvider : Menus2.IMenuProvider
+    [PartCreationPolicy(CreationPolicy.Shared), Export(typeof(global::Menus.IMenuProvider))]
+    class MenuItemsProvider : global::Menus.IMenuProvider
     {
         IEnumerable<IMenuItemViewModel> items;
         readonly global::Docking.IDockLayout dockLayout;
@@ -539,7 +539,7 @@ namespace Timeline.Categories
     class CategoryDefinitionsProvider : CategoryDefinitions.ICategoryDefinitionSource
     {
         readonly SafeObservableList<Timeline.ViewModel.ICategoryDefinitionViewModel> definitions;
-        readonly Categorization2.ICategoryStore store;
+        readonly Categorization.ICategoryStore store;
 
         [Export]
         public IObservableList<Timeline.ViewModel.ICategoryDefinitionViewModel> Items
@@ -548,7 +548,7 @@ namespace Timeline.Categories
         }
 
         [ImportingConstructor]
-        public CategoryDefinitionsProvider([Import] Categorization2.ICategoryStore repository)
+        public CategoryDefinitionsProvider([Import] Categorization.ICategoryStore repository)
         {
             definitions = new SafeObservableList<Timeline.ViewModel.ICategoryDefinitionViewModel>();
             store = repository;
@@ -566,7 +566,7 @@ namespace Timeline.Categories
 
         public void LoadDefinitions()
         {
-            store.SetCategories(Items.Cast<Categories2.CategoryDefinition2>());
+            store.SetCategories(Items.Cast<CategoryDefinitions.CategoryDefinition>());
         }
     }
 }

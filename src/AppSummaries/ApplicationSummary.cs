@@ -1,5 +1,5 @@
 using System.Windows.Media;
-using Usage2;
+using Usage;
 
 namespace AppSummaries
 {

@@ -1,5 +1,5 @@
 using System.Windows.Media;
-using Windows2;
+using Windows;
 
 namespace Apps
 {

@@ -8,7 +8,7 @@ using Timeline.ViewModel;
 namespace Charts
 {
     class ScaledRangeGeometry
-        : Geometry2.ITimelineGeometryBuilder
+        : Geometry.ITimelineGeometryBuilder
     {
         private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = Timeline.StringResources.GetString(10400) };
         private double thickness = 10d;

@@ -8,7 +8,7 @@ using Timeline.ViewModel;
 namespace Geometry
 {
     class RangeGeometry
-        : Geometry2.ITimelineGeometryBuilder
+        : ITimelineGeometryBuilder
     {
         private static readonly NumberFormatInfo NumberFormat = new NumberFormatInfo() { NumberDecimalSeparator = Timeline.StringResources.GetString(10400) };
 

@@ -3,8 +3,8 @@ using System.ComponentModel.Composition;
 using System.Data.SQLite;
 using System.IO;
 using Sessions;
-using Versioning2;
-using Windows2;
+using Versioning;
+using Windows;
 
 namespace Persistence
 {
@@ -150,7 +150,7 @@ namespace Persistence
                     var time = TimeSpan.FromTicks(reader.GetInt64(5));
                     summary.Time += time;
                     if (!reader.IsDBNull(3))
-                        summary.Windows.Add(new Usage2.TimeRateRecord { Name = GetString(reader, 4), Time = time });
+                        summary.Windows.Add(new Usage.TimeRateRecord { Name = GetString(reader, 4), Time = time });
                 }
             }
             return summaries.Values;

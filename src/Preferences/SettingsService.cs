@@ -3,7 +3,7 @@ using System.ComponentModel.Composition;
 using System.IO;
 using System.Xml.Linq;
 using Timeline.ViewModel;
-using Versioning2;
+using Versioning;
 
 namespace Preferences
 {

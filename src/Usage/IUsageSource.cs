@@ -2,6 +2,6 @@ namespace Usage
 {
     interface IUsageSource
     {
-        IReadOnlyObservableList<Windows2.WindowInfo> Items { get; }
+        IReadOnlyObservableList<Windows.WindowInfo> Items { get; }
     }
 }

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using Categories2;
+using CategoryDefinitions;
 using Rules;
 using Timeline.Model;
 using Timeline.ViewModel;
@@ -51,7 +51,7 @@ namespace Chronographer.Tests
         [Fact]
         public void RuleChangesArePassedOnWhileTheRuleBelongsToTheCategory()
         {
-            var category = new CategoryDefinition2(new RuleDefinition());
+            var category = new CategoryDefinition(new RuleDefinition());
             var changes = new List<string>();
             category.RulePropertyChanged += (sender, e) => changes.Add(e.PropertyName);
             var first = category.Rules[0];

@@ -1,6 +1,6 @@
 using System.Diagnostics;
 using System;
-using Windows2;
+using Windows;
 
 namespace Sessions
 {

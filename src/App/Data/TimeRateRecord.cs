@@ -3,7 +3,7 @@ using System.Diagnostics;
 using CsvHelper;
 using System.Xml.Serialization;
 
-namespace Usage2
+namespace Usage
 {
     [DebuggerDisplay("{ToDebugString()}")]
     class TimeRateRecord : BasePropertyChanged

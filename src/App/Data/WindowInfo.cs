@@ -2,7 +2,7 @@ using System;
 using System.Data.SQLite;
 using System.Diagnostics;
 
-namespace Windows2
+namespace Windows
 {
     [DebuggerDisplay("{ToDebugString()}")]
     class WindowInfo : Activities.ActivityRecordBase

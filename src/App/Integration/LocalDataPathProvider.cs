@@ -1,9 +1,9 @@
 using System;
 using System.ComponentModel.Composition;
 using System.IO;
-using Versioning2;
+using Versioning;
 
-namespace Storage2
+namespace Storage
 {
     [Export(typeof(IVersionInfo))]
     class LocalDataPathProvider : IVersionInfo

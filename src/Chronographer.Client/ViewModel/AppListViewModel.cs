@@ -4,7 +4,7 @@ using DockWindows;
 
 namespace AppList
 {
-    class AppListViewModel2 : DockWindow, IAppListViewModel
+    class AppListViewModel : DockWindow, IAppListViewModel
     {
         private IReadOnlyObservableList<IAppViewModel> items;
 

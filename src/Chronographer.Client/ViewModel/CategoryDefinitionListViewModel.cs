@@ -1,9 +1,8 @@
 using System.ComponentModel.Composition;
 using Timeline.ViewModel;
 using DockWindows;
-using CategoryDefinitions;
 
-namespace CategoryDefinition
+namespace CategoryDefinitions
 {
     [Export(typeof(ICategoryDefinitionListViewModel))]
     class CategoryDefinitionListViewModel : DockWindow, ICategoryDefinitionListViewModel

@@ -4,7 +4,7 @@ using Category;
 
 namespace CategoryList
 {
-    class CategoryListViewModel : DockWindow, CategoryLists.ICategoryListViewModel2
+    class CategoryListViewModel : DockWindow, CategoryLists.ICategoryListViewModel
     {
         private IReadOnlyObservableList<ICategoryViewModel> items;
 

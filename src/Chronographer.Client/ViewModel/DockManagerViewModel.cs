@@ -37,7 +37,7 @@ namespace Docking2
         {
             Documents = new ObservableList<IDockWindowViewModel>(new IDockWindowViewModel[] 
             {
-                new AppListViewModel2(),
+                new AppListViewModel(),
                 new CategoryListViewModel()
             });
         }

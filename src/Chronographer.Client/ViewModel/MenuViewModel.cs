@@ -22,7 +22,7 @@ namespace Menu
         }
 
         [ImportingConstructor]
-        public MenuViewModel([Import] Menus2.IMenuProvider menuProvider)
+        public MenuViewModel([Import] Menus.IMenuProvider menuProvider)
         {
             Items = menuProvider.Items;
         }

@@ -1,6 +1,6 @@
 using System.Windows.Media;
 using Timeline.ViewModel;
-using Windows2;
+using Windows;
 using AppViewModels;
 
 namespace Timeline.Windows

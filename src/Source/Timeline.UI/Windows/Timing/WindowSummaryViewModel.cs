@@ -2,7 +2,7 @@ using System;
 using System.Windows;
 using Timeline.Model;
 using Timeline.ViewModel;
-using Usage2;
+using Usage;
 
 namespace WindowSummary
 {

@@ -6,9 +6,9 @@ using System.ComponentModel.Composition;
 using System.Windows.Input;
 using Timeline.ViewModel;
 
-namespace Categories2
+namespace CategoryDefinitions
 {
-	internal class CategoryDefinition2 : BasePropertyChanged, ICategoryDefinitionViewModel
+	internal class CategoryDefinition : BasePropertyChanged, ICategoryDefinitionViewModel
 	{
 		private String _name;
 		private Boolean _isExpanded;
@@ -22,7 +22,7 @@ namespace Categories2
 		public ICommand AddRuleCommand { get { if (_addRuleCommand == null) _addRuleCommand = new RelayCommand(obj => AddRule()); return _addRuleCommand; } }
 		public ICommand DeleteRuleCommand { get { if (_deleteRuleCommand == null) _deleteRuleCommand = new RelayCommand(obj => RemoveRule(obj as RuleDefinition)); return _deleteRuleCommand; } }
 
-		public CategoryDefinition2(params RuleDefinition[] rules)
+		public CategoryDefinition(params RuleDefinition[] rules)
 		{
 			Rules = new SafeObservableList<RuleDefinition>(rules);
 			_rulesNotifier = new PropertyChangeNotifier(Rules, Rules_PropertyChanged);

@@ -4,12 +4,12 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using System.Xml.Linq;
-using Categories2;
+using CategoryDefinitions;
 using Rules;
 using Timeline.Model;
-using Versioning2;
+using Versioning;
 
-namespace Categorization2
+namespace Categorization
 {
     /// <summary>
     /// The category definitions, kept in Categories.xml in the data folder;
@@ -28,11 +28,11 @@ namespace Categorization2
             path = Path.Combine(dataFolder.GetFormattedVersion(), FileName);
         }
 
-        public IEnumerable<CategoryDefinition2> GetCategories()
+        public IEnumerable<CategoryDefinition> GetCategories()
         {
             var file = File.Exists(path) ? path : Path.Combine(Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location), FileName);
             return XElement.Load(file).Elements("Category").Select(category =>
-                new CategoryDefinition2(category.Elements("Rule").Select(rule => new RuleDefinition
+                new CategoryDefinition(category.Elements("Rule").Select(rule => new RuleDefinition
                 {
                     Effect = (RuleEffect)Enum.Parse(typeof(RuleEffect), (string)rule.Attribute("Effect")),
                     Comparison = (ComparisonType)Enum.Parse(typeof(ComparisonType), (string)rule.Attribute("Comparison")),
@@ -41,7 +41,7 @@ namespace Categorization2
                 }).ToArray()) { Name = (string)category.Attribute("Name") }).ToList();
         }
 
-        public void SetCategories(IEnumerable<CategoryDefinition2> categories)
+        public void SetCategories(IEnumerable<CategoryDefinition> categories)
         {
             Directory.CreateDirectory(Path.GetDirectoryName(path));
             new XElement("Categories", categories.Select(category =>

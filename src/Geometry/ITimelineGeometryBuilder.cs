@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Windows.Media;
 using Timeline.ViewModel;
 
-namespace Geometry2
+namespace Geometry
 {
     interface ITimelineGeometryBuilder
     {

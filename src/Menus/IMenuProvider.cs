@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using Timeline.ViewModel;
 
-namespace Menus2
+namespace Menus
 {
     interface IMenuProvider
     {

@@ -1,6 +1,6 @@
 namespace CategoryLists
 {
-    interface ICategoryListViewModel2
+    interface ICategoryListViewModel
     {
         System.Collections.Generic.IReadOnlyObservableList<Timeline.ViewModel.ICategoryViewModel> Items { get; }
     }

@@ -1,4 +1,4 @@
-namespace Versioning2
+namespace Versioning
 {
     interface IVersionInfo
     {

@@ -1,12 +1,12 @@
 using System;
 
-namespace TimeRanges2
+namespace TimeRanges
 {
     interface ITimeRangeTracker
     {
         bool IsEnabled { get; set; }
 
-        event EventHandler<TimeRanges.TimeRangeAddedArgs> TimeRangeAdded;
+        event EventHandler<TimeRangeAddedArgs> TimeRangeAdded;
 
         event EventHandler<EventArgs<Sessions.SessionSpan>> TimeRangeUpdated;
     }

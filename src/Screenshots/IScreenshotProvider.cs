@@ -1,6 +1,6 @@
 using System.Windows.Media;
 
-namespace Screenshots2
+namespace Screenshots
 {
     interface IScreenshotProvider
     {

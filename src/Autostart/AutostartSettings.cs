@@ -3,9 +3,8 @@ using System.ComponentModel.Composition;
 using Timeline.View;
 using Timeline.ViewModel;
 using Shared;
-using Autostart;
 
-namespace Autostart2
+namespace Autostart
 {
 	[Export(typeof(IAutostartViewModel))]
 	class AutostartSettings : ViewModelBase, IAutostartViewModel
