@@ -11,7 +11,7 @@ namespace Timeline
             base.OnStartup(e);
             var start = new Bootstrapper(new AssemblyCatalog(typeof(App).Assembly));
             var categoryDefinitions = start.Container.GetExportedValue<CategoryDefinitions.ICategoryDefinitionSource>();
-            AppDomain.CurrentDomain.ProcessExit += (sender, args) => categoryDefinitions.LoadDefinitions();
+            AppDomain.CurrentDomain.ProcessExit += (sender, args) => categoryDefinitions.SaveDefinitions();
             foreach (var resource in start.Resources)
                 Resources[resource.Key] = resource.Value;
             new MainWindow().Show();

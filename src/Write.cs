@@ -564,7 +564,7 @@ namespace Timeline.Categories
             }
         }
 
-        public void LoadDefinitions()
+        public void SaveDefinitions()
         {
             store.SetCategories(Items.Cast<CategoryDefinitions.CategoryDefinition>());
         }

@@ -25,7 +25,7 @@ namespace Categorization
         [ImportingConstructor]
         public CategoryRepository([Import] IVersionInfo dataFolder)
         {
-            path = Path.Combine(dataFolder.GetFormattedVersion(), FileName);
+            path = Path.Combine(dataFolder.GetLocalDataPath(), FileName);
         }
 
         public IEnumerable<CategoryDefinition> GetCategories()

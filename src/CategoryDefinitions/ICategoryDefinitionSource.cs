@@ -6,6 +6,6 @@ namespace CategoryDefinitions
     {
         IObservableList<ICategoryDefinitionViewModel> Items { get; }
 
-        void LoadDefinitions();
+        void SaveDefinitions();
     }
 }

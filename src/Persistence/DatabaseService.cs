@@ -33,7 +33,7 @@ namespace Persistence
         [ImportingConstructor]
         public DatabaseService([Import] IVersionInfo dataFolder)
         {
-            Database = Path.Combine(dataFolder.GetFormattedVersion(), "Chronographer.sqlite");
+            Database = Path.Combine(dataFolder.GetLocalDataPath(), "Chronographer.sqlite");
         }
 
         private SQLiteConnection Connection

@@ -48,7 +48,7 @@ namespace Preferences
         public SettingsService([Import] IVersionInfo dataFolder, [Import] IAutostartViewModel autostartViewModel)
         {
             autostart = autostartViewModel;
-            path = Path.Combine(dataFolder.GetFormattedVersion(), "Settings.xml");
+            path = Path.Combine(dataFolder.GetLocalDataPath(), "Settings.xml");
             if (File.Exists(path))
             {
                 var settings = XElement.Load(path);

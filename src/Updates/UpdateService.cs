@@ -57,7 +57,7 @@ namespace Updates
 
         public void GetUpdate()
         {
-            try { Process.Start(site.GetVersionLabel(inNewestVersion)); } catch { }
+            try { Process.Start(site.GetDownloadUrl(inNewestVersion)); } catch { }
         }
     }
 }

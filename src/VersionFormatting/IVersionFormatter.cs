@@ -6,6 +6,6 @@ namespace VersionFormatting
     {
         string GetUpdateUrl();
 
-        string GetVersionLabel(Version version);
+        string GetDownloadUrl(Version version);
     }
 }

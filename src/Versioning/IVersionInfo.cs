@@ -2,6 +2,6 @@ namespace Versioning
 {
     interface IVersionInfo
     {
-        string GetFormattedVersion();
+        string GetLocalDataPath();
     }
 }

@@ -37,7 +37,7 @@ namespace Chronographer.Tests
                 rule.Target = RuleTarget.WindowTitle;
                 rule.TestValue = ".cs";
                 working.DeleteRuleCommand.Execute(working.Rules[1]);
-                program.Get<CategoryDefinitions.ICategoryDefinitionSource>().LoadDefinitions();
+                program.Get<CategoryDefinitions.ICategoryDefinitionSource>().SaveDefinitions();
             }
             using (var program = Program.Start(folder))
             {

@@ -18,7 +18,7 @@ namespace Paths
             return Path.Combine(Timeline.StringResources.GetString(3326),
                 "UpdateSettings.xml");
         }
-        public string GetVersionLabel(Version version)
+        public string GetDownloadUrl(Version version)
         {
             return Path.Combine(Timeline.StringResources.GetString(3326),
                 String.Format("Chronographer_{0}.zip",version));

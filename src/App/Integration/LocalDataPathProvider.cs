@@ -8,7 +8,7 @@ namespace Storage
     [Export(typeof(IVersionInfo))]
     class LocalDataPathProvider : IVersionInfo
     {
-        public string GetFormattedVersion()
+        public string GetLocalDataPath()
         {
             return Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.LocalApplicationData), "BDTimeLogger-data");
         }
