@@ -262,7 +262,7 @@ namespace Timeline.Menus
         readonly global::Docking.IDockLayout dockLayout;
         readonly IGoToWebSiteViewModel goToWebSiteViewModel;
         readonly global::Updates.IUpdateService updateService;
-        readonly Timeline.ViewModel.ISettingsViewModel SettingsViewModel;
+        readonly Timeline.ViewModel.ISettingsViewModel settingsViewModel;
         readonly Timeline.ViewModel.ICsvExportViewModel csvExportViewModel;
 
         [Export]
@@ -278,7 +278,7 @@ namespace Timeline.Menus
             dockLayout = dockManagerService;
             this.goToWebSiteViewModel = goToWebSiteViewModel;
             this.updateService = updateService;
-            SettingsViewModel = settingsViewModel;
+            this.settingsViewModel = settingsViewModel;
             this.csvExportViewModel = csvExportViewModel;
             Items = CreateMenuItems();
         }
@@ -353,7 +353,6 @@ namespace Timeline.Menus
 
         void ShowSettings(object parameter)
         {
-            var settingsViewModel = SettingsViewModel;
             var settingsWindow = new Timeline.SettingsWindow { DataContext = settingsViewModel, Owner = Application.Current.MainWindow };
             EventHandler<EventArgs> cancelHandler = (sender, e) => { settingsWindow.Close(); };
             EventHandler<EventArgs> applyHandler = (sender, e) => { settingsWindow.Close(); };

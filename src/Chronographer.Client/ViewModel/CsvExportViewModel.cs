@@ -229,9 +229,9 @@ namespace CsvExport
 
             var days = CalculateDaysBetween(from.Value, to.Value);
 
-            var isCertainly = days == 1 ? "day" : "days";
+            var unit = days == 1 ? "day" : "days";
 
-            return $"{days} {isCertainly} selected";
+            return $"{days} {unit} selected";
         }
 
         private string GetInitialDirectory()

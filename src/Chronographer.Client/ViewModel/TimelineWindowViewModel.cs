@@ -9,7 +9,7 @@ namespace Timeline.Windows
     {
         private static PropertyUpdater<WindowInfo, TimelineWindowViewModel> updater = new PropertyUpdater<WindowInfo, TimelineWindowViewModel>();
 
-        private readonly WindowInfo Model;
+        private readonly WindowInfo model;
 
         private System.Collections.Generic.IReadOnlyObservableList<ITimeRangeViewModel> timeRanges;
 

@@ -69,16 +69,16 @@ namespace TimeSelection2
 
         public bool CanAdd(object p)
         {
-            var cbx = p as System.Windows.Controls.Calendar;
-            return cbx != null && cbx.SelectedDates.Count > 0;
+            var calendar = p as System.Windows.Controls.Calendar;
+            return calendar != null && calendar.SelectedDates.Count > 0;
         }
 
         public void Add(object p)
         {
-            var cbx = p as System.Windows.Controls.Calendar;
-            if (cbx != null)
+            var calendar = p as System.Windows.Controls.Calendar;
+            if (calendar != null)
             {
-                foreach (var date in cbx.SelectedDates)
+                foreach (var date in calendar.SelectedDates)
                 {
                     TimeSpan.TryParse(Start, out var start);
                     TimeSpan.TryParse(End, out var end);

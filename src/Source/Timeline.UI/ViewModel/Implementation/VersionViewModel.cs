@@ -11,7 +11,7 @@ namespace Timeline.ViewModel
         private ICommand inGetUpdateCommand;
         private bool inIsUpdateAvailable;
         private ICommand inCheckUpdateCommand;
-        private readonly global::Updates.IUpdateService Update;
+        private readonly global::Updates.IUpdateService updateService;
 
         public string Version
         {
@@ -55,25 +55,25 @@ namespace Timeline.ViewModel
         [ImportingConstructor]
         public VersionViewModel([Import] global::Updates.IUpdateService updateService)
         {
-            Update = updateService;
+            this.updateService = updateService;
             Version = updateService.CurrentVersion.ToString();
             updateService.PropertyChanged += (o, e) =>
             {
                 if (e.PropertyName == nameof(IsUpdateAvailable))
                 { 
-                    Post(() => IsUpdateAvailable = Update.IsUpdateAvailable);
+                    Post(() => IsUpdateAvailable = updateService.IsUpdateAvailable);
                 }
             };
         }
 
         public void RequestUpdate()
         {
-            Update.GetUpdate();
+            updateService.GetUpdate();
         }
 
         public async void CheckForUpdateAsync()
         {
-            await Update.CheckIsUpdateAvailable();
+            await updateService.CheckIsUpdateAvailable();
         }
     }
 }
