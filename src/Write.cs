@@ -115,8 +115,7 @@ namespace Timeline.Loading
                         windowTime += windowTimeRange.Duration;
                     window.Time = windowTime;
                 }
-                var model = appModel;
-                Post(() => { try { model.Icon = imageLoader.LoadImageForPath(model.FilePath); } catch { } });
+                Post(() => { try { appModel.Icon = imageLoader.LoadImageForPath(appModel.FilePath); } catch { } });
             }
             foreach (var appModel in appModels)
             {
@@ -221,7 +220,7 @@ namespace Timeline.Extensions
     {
         public static bool TryInvoke(this global::Diagnostics.IErrorReporter reporter, Action action)
         {
-            var succeeded = default(bool);
+            bool succeeded;
             try
             {
                 action();
@@ -448,8 +447,7 @@ namespace Timeline.Summaries
                 foreach (var window in summary.Windows)
                     window.Rate = window.Time.Ticks / (double)total.Ticks * 100;
                 summaries.Add(summary);
-                var current = summary;
-                this.Post(() => { try { current.Icon = imageLoader.LoadImageForPath(current.FilePath); } catch { } });
+                this.Post(() => { try { summary.Icon = imageLoader.LoadImageForPath(summary.FilePath); } catch { } });
             }
         }
     }
@@ -556,10 +554,9 @@ namespace Timeline.Categories
 
         void LoadCategories()
         {
-            var list = definitions;
             foreach (var category in store.GetCategories())
             {
-                list.Add(category);
+                definitions.Add(category);
             }
         }
 

@@ -131,7 +131,7 @@ namespace DragDrop
 		private static void OnDragOver(object sender, DragEventArgs e)
 		{
 			DragDropEffects effects = DragDropEffects.None;
-			if (e.Data.GetDataPresent(typeof(DragPayload)) && (object)((DragPayload)e.Data.GetData(typeof(DragPayload))).Parent == sender)
+			if (e.Data.GetDataPresent(typeof(DragPayload)) && ((DragPayload)e.Data.GetData(typeof(DragPayload))).Parent == sender)
 			{
 				effects = DragDropEffects.Move;
 			}

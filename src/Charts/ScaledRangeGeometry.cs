@@ -28,7 +28,7 @@ namespace Charts
         }
         internal double GetScaledOffset(DateTime itemStart, TimeSpan totalDuration, double minimumThickness, DateTime relativeTo)
         {
-            return (double)ClampToDuration(itemStart, totalDuration, relativeTo).Ticks / (double)totalDuration.Ticks * minimumThickness;
+            return (double)ClampToDuration(itemStart, totalDuration, relativeTo).Ticks / totalDuration.Ticks * minimumThickness;
         }
         internal string FormatNumber(double value)
         {

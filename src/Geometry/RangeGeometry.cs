@@ -20,7 +20,7 @@ namespace Geometry
         }
         internal double GetRatio(TimeSpan offset, TimeSpan totalDuration)
         {
-            return (double)offset.Ticks / (double)totalDuration.Ticks;
+            return (double)offset.Ticks / totalDuration.Ticks;
         }
         internal double Scale(double ratio, double length)
         {

@@ -30,7 +30,7 @@ namespace Sessions
         }
         public void SetParentGroup(Apps.AppModel value)
         {
-            if( Parent != (object)value )
+            if( Parent != value )
             {
                 if( Parent != null )
                 {
@@ -45,7 +45,7 @@ namespace Sessions
         }
         public void SetParentWindow(WindowInfo value)
         {
-            if (Parent != (object)value)
+            if (Parent != value)
             {
                 if (Parent != null)
                 {

@@ -159,7 +159,7 @@ namespace AppViewModels
 
         public static AppViewModel CreateSample()
         {
-            var groups = new AppViewModel()
+            return new AppViewModel()
             {
                 Name = "Backend",
                 TimeRanges = new ReadOnlyObservableList<ITimeRangeViewModel, ObservableList<ITimeRangeViewModel>>
@@ -179,8 +179,6 @@ namespace AppViewModels
                     })
                 )
             };
-
-            return groups;
         }
     }
 }

@@ -188,10 +188,10 @@ namespace CsvExport
         {
             if (CanExport())
             {
-                ActionExtensions.TryInvoke(exceptionHandlingService, () =>
+                exceptionHandlingService.TryInvoke(() =>
                 {
                     var models = databaseService.GetSummaryModelsByDate(From.Value, DurationInDays);
-                    CsvExtensions.WriteCsvFile(csvExportService, FilePath, CreateSettings(), models);
+                    csvExportService.WriteCsvFile(FilePath, CreateSettings(), models);
                 });
             }
         }
@@ -254,14 +254,12 @@ namespace CsvExport
                 text = string.Format("Chronographer_{0}_{1}.csv", format.Invoke(from.Value), format.Invoke(to.Value));
             }
 
-            return Path.Combine(GetInitialDirectory(), text).ToString();
+            return Path.Combine(GetInitialDirectory(), text);
         }
 
         private void HandlePropertyChange(object sender, PropertyChangedEventArgs e)
         {
-            var propertyName = e.PropertyName;
-
-            switch(propertyName)
+            switch(e.PropertyName)
             {
                 case "From":
                 case "To":

@@ -103,7 +103,7 @@ namespace TimeRuler
         {
             PropertyChanged += OnTimeChanged;
             FromDate = DateTime.Today;
-            FromTime = TimeSpan.FromTicks(0);
+            FromTime = TimeSpan.Zero;
             ToTime = TimeSpan.FromDays(1) - TimeSpan.FromTicks(1);
         }
 
