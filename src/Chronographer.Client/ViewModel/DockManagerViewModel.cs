@@ -3,7 +3,7 @@ using Timeline.ViewModel;
 using AppList;
 using CategoryList;
 
-namespace Docking2
+namespace Docking
 {
     class DockManagerViewModel : IDockManagerViewModel
     {
