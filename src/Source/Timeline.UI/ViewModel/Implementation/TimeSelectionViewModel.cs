@@ -70,7 +70,7 @@ namespace TimeSelection2
         public bool CanAdd(object p)
         {
             var calendar = p as System.Windows.Controls.Calendar;
-            return calendar != null && calendar.SelectedDates.Count > 0;
+            return calendar != null && calendar.SelectedDates.Count > 0 && TimeSpan.TryParse(Start, out _) && TimeSpan.TryParse(End, out _);
         }
 
         public void Add(object p)
@@ -80,8 +80,8 @@ namespace TimeSelection2
             {
                 foreach (var date in calendar.SelectedDates)
                 {
-                    TimeSpan.TryParse(Start, out var start);
-                    TimeSpan.TryParse(End, out var end);
+                    if (!TimeSpan.TryParse(Start, out var start) || !TimeSpan.TryParse(End, out var end))
+                        return;
                     var item = new TimeSelectionItem() { Date = date, Start = start, End = end };
                     Items.Add(item);
                 }

@@ -174,7 +174,7 @@ namespace TimelineViews
                 var item = currentRectangle;
                 if (item != null)
                 {
-                    item.Width = range.Duration.Ticks * Width / timeRange.Ticks;
+                    item.Width = Math.Max(timeRange.Ticks != 0 ? range.Duration.Ticks * Width / timeRange.Ticks : 0, 1.0);
                 }
                 else
                 {
