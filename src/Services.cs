@@ -501,7 +501,7 @@ namespace Timeline.Startup
         public AutostartViewModel()
         {
             try { IsAutostartEnabled = IsAutostartRegistered(); } catch { }
-            PropertyChanged += (sender, e) => { if (e.PropertyName == "IsAutostartEnabled") { try { SetAutostart(IsAutostartEnabled); } catch { } } };
+            PropertyChanged += (sender, e) => { if (e.PropertyName == "IsAutostartEnabled") { try { SetAutostart(IsAutostartEnabled); } catch { isAutostartEnabled = !isAutostartEnabled; } } };
         }
 
         bool IsAutostartRegistered()

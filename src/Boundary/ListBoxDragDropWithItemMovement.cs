@@ -47,6 +47,7 @@ namespace DragDrop
 				itemsControl.Drop += OnDrop;
 				return;
 			}
+			dragStartPoints.Remove(itemsControl);
 			itemsControl.MouseMove -= OnMouseMove;
 			itemsControl.MouseLeftButtonDown -= OnMouseLeftButtonDown;
 			itemsControl.PreviewMouseLeftButtonDown -= OnPreviewMouseLeftButtonDown;
@@ -60,7 +61,7 @@ namespace DragDrop
 		private static void OnMouseLeave(object sender, MouseEventArgs e)
 		{
 			ItemsControl itemsControl = sender as ItemsControl;
-			dragStartPoints[itemsControl] = null;
+			dragStartPoints.Remove(itemsControl);
 		}
 
 		private static void OnPreviewMouseLeftButtonDown(object sender, MouseButtonEventArgs e)

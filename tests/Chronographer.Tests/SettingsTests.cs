@@ -67,7 +67,9 @@ namespace Chronographer.Tests
                 var settings = (SettingsViewModel)program.Get<ISettingsViewModel>();
                 settings.IsAutostartEnabled = true;
                 settings.Apply();
-                Assert.True(program.Get<Autostart.IAutostartSettings>().IsAutostartEnabled);
+                // Without a registry (off Windows) the write fails, and every view of the setting shows autostart off.
+                Assert.Equal(OperatingSystem.IsWindows(), program.Get<Autostart.IAutostartSettings>().IsAutostartEnabled);
+                Assert.Equal(OperatingSystem.IsWindows(), settings.IsAutostartEnabled);
             }
         }
     }
